@@ -171,7 +171,8 @@ namespace UnityEngine
 	public class Camera : Component
 	{
 		/// <summary>The first active camera tagged MainCamera.</summary>
-		public static Camera main => Engine.objects.FirstOrDefault(g => g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() != null)?.GetComponent<Camera>();
+		public static Camera main => Engine.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
+			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(camera => camera != null);
 	}
 
 	/// <summary>Its speaker prints the sound's name.</summary>
