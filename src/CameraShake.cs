@@ -51,6 +51,7 @@ public class CameraShake : MonoBehaviour {
 
 	public void Shake(float intensity, float duration , bool bStopTime){
 
+		mainCamera = Camera.main;
 		// The rotation is captured when Shake is called, so a second Shake mid-shake keeps the
 		// jittered pose as its origin.
 		originRotation = mainCamera.gameObject.transform.rotation;

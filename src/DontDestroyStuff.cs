@@ -21,10 +21,10 @@ public class DontDestroyStuff : MonoBehaviour {
 			objectsInScene = (GameObject[])Object.FindObjectsOfType(typeof(GameObject));
 			
 			x=0;
+			indestructibles = new GameObject[objectsInScene.Length];
 			for(int i = 0; i < objectsInScene.Length; i++){
 				if(objectsInScene[i].transform.parent == null && objectsInScene[i].GetComponent<DontDestroyMe>() != null){
 					
-					// The array holds 10 entries, so more than ten marked roots would overflow it.
 					indestructibles[x] = objectsInScene[i];
 					x++;
 					
@@ -38,12 +38,12 @@ public class DontDestroyStuff : MonoBehaviour {
 						if(i != j && indestructibles[i] != null && indestructibles[j].name == indestructibles[i].name){
 							
 							// The copy already marked old wins; the newly loaded duplicate is
-							// destroyed.
+							// destroyed, and of two new copies the first found stays.
 							if(indestructibles[j].GetComponent<DontDestroyMe>().old){
 								
 								Destroy(indestructibles[i]);
 							}
-							else{
+							else if(j > i){
 								
 								Destroy(indestructibles[j]);
 							}

@@ -30,9 +30,9 @@ public class TimeManager : MonoBehaviour {
 				// as time slows.
 				Time.timeScale = Mathf.Lerp(Time.timeScale , fTimeScaleTarget,Time.deltaTime * 20);
 
-				// Easing down, it stops at three times the target, e.g. 0.3 for 0.1, and flags
-				// SlowTime to schedule the return.
-				if(Time.timeScale <= fTimeScaleTarget * 3 && slowTime.bTimeSlown == false)
+				// Easing down to a target below normal speed, it stops at three times the target,
+				// e.g. 0.3 for 0.1, and flags SlowTime to schedule the return.
+				if(fTimeScaleTarget < 1 && Time.timeScale <= fTimeScaleTarget * 3 && slowTime.bTimeSlown == false)
 				{
 
 					Time.timeScale = fTimeScaleTarget * 3;
@@ -59,6 +59,7 @@ public class TimeManager : MonoBehaviour {
 
 		fTimeScaleTarget = fTimeScale;
 		fTimeToWaitFor = 0f;
+		btimeReSpeedUp = false;
 
 	}
 

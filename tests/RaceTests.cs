@@ -131,14 +131,16 @@ public class RaceTests
 	[Fact]
 	public void ShakeStopsTimeForItsFirstThirdThenGivesTheCameraBackItsRotation()
 	{
+		Until(() => Camera.main.name == "CamZone");
+		Transform camera = Camera.main.transform;
+		Quaternion rotation = camera.rotation;
+		Find<CameraShake>("CameraShake").Shake(0.6f, 1.5f, true);
 		Engine.Frame();
-		CameraShake shake = Find<CameraShake>("CameraShake");
-		Quaternion rotation = shake.mainCamera.transform.rotation;
-		shake.Shake(0.6f, 1.5f, true);
+		Assert.NotEqual(rotation, camera.rotation);
 		float[] scales = Record(100, () => Time.timeScale);
-		Assert.All(scales.Take(29), scale => Assert.Equal(0f, scale));
-		Assert.All(scales.Skip(31).Take(58), scale => Assert.Equal(1f, scale));
-		Assert.Equal(rotation, shake.mainCamera.transform.rotation);
+		Assert.All(scales.Take(28), scale => Assert.Equal(0f, scale));
+		Assert.All(scales.Skip(30).Take(58), scale => Assert.Equal(1f, scale));
+		Assert.Equal(rotation, camera.rotation);
 	}
 
 	[Fact]
@@ -170,24 +172,31 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void TheTimeSlowerEasesTimeDownHoldsItThenGivesItBack()
+	public void TheTimeSlowerEasesTimeDownHoldsItThenGivesItBackEachTimeTheCarComesThrough()
 	{
 		SlowTime slower = Find<SlowTime>("TimeSlower");
+		Transform car = GameObject.Find("Coche").transform;
 		float slow = slower.fTimeScale * 3;
-		var scales = new List<float>();
-		Until(() =>
+		for (int pass = 0; pass < 2; pass++)
 		{
-			scales.Add(Time.timeScale);
-			return Time.timeScale == slow;
-		});
-		Assert.Equal(scales.OrderByDescending(scale => scale), scales);
-		Assert.True(scales.Count(scale => scale < 1 && scale > slow) > 1);
-		int held = 0;
-		for (; Time.timeScale == slow; held++)
-			Engine.Frame();
-		Assert.InRange(held, slower.fTimeReturnToNormal * 60 - 2, slower.fTimeReturnToNormal * 60 + 2);
-		Frames(5);
-		Assert.Equal(1f, Time.timeScale);
+			var scales = new List<float>();
+			Until(() =>
+			{
+				scales.Add(Time.timeScale);
+				return Time.timeScale == slow;
+			});
+			Assert.Equal(scales.OrderByDescending(scale => scale), scales);
+			Assert.True(scales.Count(scale => scale < 1 && scale > slow) > 1);
+			int held = 0;
+			for (; Time.timeScale == slow; held++)
+				Engine.Frame();
+			Assert.InRange(held, slower.fTimeReturnToNormal * 60 - 2, slower.fTimeReturnToNormal * 60 + 2);
+			Assert.InRange(Time.timeScale, slow, 1);
+			float[] back = Record(60, () => Time.timeScale);
+			Assert.All(back, scale => Assert.InRange(scale, slow, 1));
+			Assert.Equal(1f, back.Last(), 6);
+			car.position = new Vector3(0, car.position.y, 25);
+		}
 	}
 
 	[Fact]
