@@ -15,10 +15,9 @@ public class CameraFollowSquirrel : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Vector3 x = transform.position;
 		// Drifts 0.005 units per frame, not per second, so the speed depends on frame rate; it
 		// stops once x drops below -1.
-		if(x.x >= -1){
+		if(transform.position.x >= -1){
 			transform.position = new Vector3(transform.position.x - 0.005f , transform.position.y , transform.position.z);
 		}
 
